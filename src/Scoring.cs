@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class Scoring : MonoBehaviour
+{
+    public int score;
+}
