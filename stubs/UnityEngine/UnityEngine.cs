@@ -259,7 +259,7 @@ namespace UnityEngine
             quit = false;
         }
 
-        // From the next frame on, a and b are in contact.
+        // In the next frame, a and b come into contact.
         public static void Touch(GameObject a, GameObject b)
         {
             contacts.Add((a, b, 0));
