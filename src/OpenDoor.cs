@@ -11,14 +11,14 @@ public class OpenDoor : MonoBehaviour
     {      
         if (!Dooropen && !Fix)
         {
-            transform.rotation = Quaternion.Euler(0f, transform.rotation.y + 90f, 0f);
+            transform.rotation = Quaternion.Euler(0f, transform.eulerAngles.y + 90f, 0f);
             Fix=true;
             return;
         }
 
         if (Dooropen && Fix)
         {
-            transform.rotation = Quaternion.Euler(0f, transform.rotation.y - 90f, 0f);
+            transform.rotation = Quaternion.Euler(0f, transform.eulerAngles.y - 90f, 0f);
             Fix=false;
         }
 

@@ -24,6 +24,7 @@ public class PlayerDoor : MonoBehaviour
             {
                 Door = true;
             }    
+            this.GetComponent<OpenDoor>().Dooropen = Door;
         }
     }
 

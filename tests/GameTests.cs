@@ -141,4 +141,15 @@ public class GameTests
         Play("wait 181");
         Assert.Equal("égalité", Get<Text>("timer").text);
     }
+
+    [Fact]
+    public void EachBumpTurnsTheDoorBetweenShutAndOpen()
+    {
+        Play("wait 0.02");
+        Assert.Equal(90f, GameObject.Find("porte").transform.eulerAngles.y, 0.01f);
+        Play("touch porte poignee");
+        Assert.Equal(0f, GameObject.Find("porte").transform.eulerAngles.y, 0.01f);
+        Play("part porte poignee", "touch porte poignee");
+        Assert.Equal(90f, GameObject.Find("porte").transform.eulerAngles.y, 0.01f);
+    }
 }
