@@ -4,6 +4,7 @@ public class PickUpHandLiv : MonoBehaviour
 {
     public bool KeDown;
     public bool HaveItem_Liv;
+    Transform item;
 
 
     void Start()
@@ -27,6 +28,7 @@ public class PickUpHandLiv : MonoBehaviour
                 KeDown = true;
                 if (!HaveItem_Liv)
                 {
+                    item = other.transform;
                     other.transform.SetParent(this.transform);
                     other.transform.position = new Vector3(other.transform.position.x, this.transform.position.y + 0.2f, other.transform.position.z);
                     other.GetComponent<Rigidbody>().useGravity = false;
@@ -34,8 +36,11 @@ public class PickUpHandLiv : MonoBehaviour
                 }
                 else
                 {
-                    other.transform.SetParent(null);
-                    other.GetComponent<Rigidbody>().useGravity = true;
+                    if (item != null)
+                    {
+                        item.SetParent(null);
+                        item.GetComponent<Rigidbody>().useGravity = true;
+                    }
                     HaveItem_Liv = false;
                 }
                 if (Input.GetKeyUp(KeyCode.RightShift))

@@ -4,6 +4,7 @@ public class PickUpHandPly : MonoBehaviour
 {
     public bool KDown;
     public bool HaveItem_Ply;
+    Transform item;
 
 
     void Start()
@@ -27,6 +28,7 @@ public class PickUpHandPly : MonoBehaviour
                 KDown = true;
                 if (!HaveItem_Ply)
                 {
+                    item = other.transform;
                     other.transform.SetParent(this.transform);
                     other.transform.position = new Vector3(other.transform.position.x, this.transform.position.y + 0.2f, other.transform.position.z);
                     other.GetComponent<Rigidbody>().useGravity = false;
@@ -34,8 +36,11 @@ public class PickUpHandPly : MonoBehaviour
                 }
                 else
                 {
-                    other.transform.SetParent(null);
-                    other.GetComponent<Rigidbody>().useGravity = true;
+                    if (item != null)
+                    {
+                        item.SetParent(null);
+                        item.GetComponent<Rigidbody>().useGravity = true;
+                    }
                     HaveItem_Ply = false;
                 }
                 if (Input.GetKeyUp(KeyCode.E))

@@ -4,6 +4,7 @@ public class PickUpItemLiv : MonoBehaviour
 {
     public bool haveItem_Liv;
     public bool keDown;
+    Transform item;
     // Start is called before the first frame update
     void Start()
     {
@@ -20,6 +21,7 @@ public class PickUpItemLiv : MonoBehaviour
                 keDown = true;
                 if (!haveItem_Liv)
                 {
+                    item = collision.transform;
                     collision.transform.SetParent(this.transform);
                     collision.transform.position = new Vector3(collision.transform.position.x, this.transform.position.y + 0.2f, collision.transform.position.z);
                     collision.rigidbody.useGravity = false;
@@ -28,8 +30,11 @@ public class PickUpItemLiv : MonoBehaviour
                 }
                 else
                 {
-                    collision.transform.SetParent(null);
-                    collision.rigidbody.useGravity = true;
+                    if (item != null)
+                    {
+                        item.SetParent(null);
+                        item.GetComponent<Rigidbody>().useGravity = true;
+                    }
                     haveItem_Liv = false;
                 }
 

@@ -4,6 +4,7 @@ public class PickUpItemPlayer : MonoBehaviour
 {
     public bool haveItem_Player;
     public bool kDown;
+    Transform item;
     // Start is called before the first frame update
     void Start()
     {
@@ -26,6 +27,7 @@ public class PickUpItemPlayer : MonoBehaviour
                 kDown = true;
                 if (!haveItem_Player)
                 {
+                    item = collision.transform;
                     collision.transform.SetParent(this.transform);
                     collision.transform.position = new Vector3(collision.transform.position.x, this.transform.position.y + 0.2f, collision.transform.position.z);
                     collision.rigidbody.useGravity = false;
@@ -34,8 +36,11 @@ public class PickUpItemPlayer : MonoBehaviour
                 }
                 else
                 {
-                    collision.transform.SetParent(null);
-                    collision.rigidbody.useGravity = true;
+                    if (item != null)
+                    {
+                        item.SetParent(null);
+                        item.GetComponent<Rigidbody>().useGravity = true;
+                    }
                     haveItem_Player = false;
                 }
 

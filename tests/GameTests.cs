@@ -65,6 +65,9 @@ public class GameTests
         Assert.Equal(4f, GameObject.Find("canap").transform.position.x, 0.1f);
         Assert.Null(GameObject.Find("canap").transform.parent);
         Assert.True(Get<Rigidbody>("canap").useGravity);
+        Play("press E", "part perso_player canap", "touch perso_player lit", "press E");
+        Assert.Null(GameObject.Find("canap").transform.parent);
+        Assert.True(Get<Rigidbody>("canap").useGravity);
     }
 
     [Fact]
@@ -93,6 +96,9 @@ public class GameTests
         Assert.Equal("1:15", Get<Text>("timer").text);
         Assert.False(Engine.quit);
         Play("wait 105");
+        Assert.Equal("winer : Propriétaire", Get<Text>("timer").text);
+        Assert.False(Engine.quit);
+        Play("wait 5");
         Assert.Equal("winer : Propriétaire", Get<Text>("timer").text);
         Assert.True(Engine.quit);
     }
