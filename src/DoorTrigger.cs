@@ -7,7 +7,7 @@ public class DoorTrigger : MonoBehaviour
     public CloseDoor closeDoor_p1;
     public CloseDoor closeDoor_p2;
     public float timer;
-    bool rigger;
+    bool playerStayed;
 
     // Start is called before the first frame update
     void Start()
@@ -49,7 +49,7 @@ public class DoorTrigger : MonoBehaviour
             }
         }
 
-        rigger = false;
+        playerStayed = false;
     }
 
     void OnTriggerStay(Collider other)
@@ -57,13 +57,13 @@ public class DoorTrigger : MonoBehaviour
         if (other.gameObject.tag == "Player")
         {
             isPlayer = true;
-            rigger = true;
+            playerStayed = true;
         }
     }
 
     void OnTriggerExit(Collider other)
     {
-        if (other.gameObject.tag == "Player" && rigger == false)
+        if (other.gameObject.tag == "Player" && playerStayed == false)
         {
             isPlayer = false;
         }
