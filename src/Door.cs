@@ -23,8 +23,8 @@ public class Door : MonoBehaviour
         }
         else
         {
-            Quaternion doorOpenPos = Quaternion.Euler(0, 0, 0);
-            this.transform.localRotation = Quaternion.Slerp(this.transform.rotation, doorOpenPos, Time.deltaTime * 100);
+            Quaternion doorClosedPos = Quaternion.Euler(0, 0, 0);
+            this.transform.localRotation = Quaternion.Slerp(this.transform.rotation, doorClosedPos, Time.deltaTime * 100);
         }
     }
 }
