@@ -9,7 +9,7 @@ public class CheckMap : MonoBehaviour {
     bool trigger_c;
     bool trigger_r;
     float clock;
-    float temp = 15f;
+    float timeLeft = 15f;
 
     public GameObject hui;
     public GameObject pro;
@@ -21,7 +21,7 @@ public class CheckMap : MonoBehaviour {
 
     // Update is called once per frame
     void Update() {
-        if (trigger_c == true && clock + temp < Time.time) {
+        if (trigger_c == true && clock + timeLeft < Time.time) {
             hui.GetComponent<Text>().text = "Huissier : " + (hui.GetComponent<Scoring>().score + value);
             pro.GetComponent<Text>().text = "Propriétaire : " + (pro.GetComponent<Scoring>().score - value);
             hui.GetComponent<Scoring>().score = hui.GetComponent<Scoring>().score + value;
@@ -74,16 +74,16 @@ public class CheckMap : MonoBehaviour {
     void OnCollisionExit(Collision other) {
         if (other.gameObject.tag == "Camion") {
             trigger_c = false;
-            temp -= (Time.time - clock);
+            timeLeft -= (Time.time - clock);
 
         }
 
         if (other.gameObject.tag == "Chambre") {
             if (this.gameObject.name == "lit" || this.gameObject.name == "commode_C" || this.gameObject.name == "lampe_pied_C" || this.gameObject.name == "tableau_C") {
                 trigger_r = false;
-                temp = temp + Time.time - clock;
-                if (temp > 15f) {
-                    temp = 15f;
+                timeLeft = timeLeft + Time.time - clock;
+                if (timeLeft > 15f) {
+                    timeLeft = 15f;
                 }
             }
         }
@@ -92,9 +92,9 @@ public class CheckMap : MonoBehaviour {
             if (this.gameObject.name == "plante_B" || this.gameObject.name == "lampe" || this.gameObject.name == "table_basse_B" ||
             this.gameObject.name == "statuette" || this.gameObject.name == "chaise_B" || this.gameObject.name == "plan_de_travail_B" || this.gameObject.name == "ordi") {
                 trigger_r = false;
-                temp = temp + Time.time - clock;
-                if (temp > 15f) {
-                    temp = 15f;
+                timeLeft = timeLeft + Time.time - clock;
+                if (timeLeft > 15f) {
+                    timeLeft = 15f;
                 }
             }
         }
@@ -105,9 +105,9 @@ public class CheckMap : MonoBehaviour {
             this.gameObject.name == "table_basse_S" || this.gameObject.name == "tv" || this.gameObject.name == "cuisiniere" ||
             this.gameObject.name == "commode_S" || this.gameObject.name == "plante_S" || this.gameObject.name == "plan_travail_S") {
                 trigger_r = false;
-                temp = temp + Time.time - clock;
-                if (temp > 15f) {
-                    temp = 15f;
+                timeLeft = timeLeft + Time.time - clock;
+                if (timeLeft > 15f) {
+                    timeLeft = 15f;
                 }
             }
         }
@@ -115,9 +115,9 @@ public class CheckMap : MonoBehaviour {
         if (other.gameObject.tag == "Garage") {
             if (this.gameObject.name == "voiture") {
                 trigger_r = false;
-                temp = temp + Time.time - clock;
-                if (temp > 15f) {
-                    temp = 15f;
+                timeLeft = timeLeft + Time.time - clock;
+                if (timeLeft > 15f) {
+                    timeLeft = 15f;
                 }
             }
         }
