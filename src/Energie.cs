@@ -35,7 +35,7 @@ public class Energie : MonoBehaviour
             pm.speed = speed2;
         }
 
-        cofe_bar.GetComponent<Slider>().value = Stamina / 100;
+        cofe_bar.GetComponent<Slider>().value = Stamina / MaxStamina;
 
     }
 
