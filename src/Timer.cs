@@ -31,7 +31,7 @@ public class Timer : MonoBehaviour
     {
         this.GetComponent<Text>().text = string.Format("{0:0}:{1:00}", Mathf.Floor(time / 60), (time % 60));
         time = (int)Time.time;
-        if ((int)time >= 180)
+        if (time >= 180)
         {
             if (hui.GetComponent<Scoring>().score > pro.GetComponent<Scoring>().score)
             {
